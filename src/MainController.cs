@@ -87,7 +87,6 @@ public class MainController : MonoBehaviour
 	IEnumerator Scaner()
 	{
 		scaning = true;
-		float time = 5;
 		float xPos = half;
 		while (true)
 		{
