@@ -31,14 +31,8 @@ public class AdMobeController : MonoBehaviour
 	#region Baner
 	private void RequestBanner()
 	{
-		#if UNITY_ANDROID
-				string adUnitId = idBaner;
-		#else
-				string adUnitId = idBaner;
-		#endif
-
 		// Create a smart banner at the top of the screen.
-		bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
+		bannerView = new BannerView(idBaner, AdSize.SmartBanner, AdPosition.Top);
 		// Load a banner ad.
 		AdRequest request = new AdRequest.Builder().Build();
 		bannerView.AdFailedToLoad += (sender, e) => HandleAdFailedToLoad(sender, e);
@@ -49,15 +43,8 @@ public class AdMobeController : MonoBehaviour
 
 	private void InitInterstitial()
 	{
-
-#if UNITY_ANDROID
-			string adUnitId = idInterstitial;
-#else
-			string adUnitId = idInterstitial;
-#endif
-
 		// Create an interstitial.
-		interstitial = new InterstitialAd(adUnitId);
+		interstitial = new InterstitialAd(idInterstitial);
 		// Register for ad events.
 		interstitial.AdLoaded += (sender, e) => HandleInterstitialAdLoaded(sender, e);
 		// Create an empty ad request.
