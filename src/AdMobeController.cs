@@ -12,7 +12,7 @@ public class AdMobeController : MonoBehaviour
 	private string idInterstitial;
 	private BannerView bannerView;
 	private InterstitialAd interstitial;
-	private bool showIntafterLoad;
+	private bool showInterstitialAfterLoad;
 	private bool isInterstitialLoading;
 
 	void Awake()
@@ -67,7 +67,7 @@ public class AdMobeController : MonoBehaviour
 		else
 		{
 			LoadInterstitial();
-			showIntafterLoad = true;
+			showInterstitialAfterLoad = true;
 		}
 
 	}
@@ -83,11 +83,11 @@ public class AdMobeController : MonoBehaviour
     {
 		
 		isInterstitialLoading = false;
-		if (showIntafterLoad)
+		if (showInterstitialAfterLoad)
 		{
 			InterstitialShow();
 		}
-		showIntafterLoad = false;
+		showInterstitialAfterLoad = false;
     }
 
     #endregion
